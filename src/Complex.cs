@@ -1,0 +1,352 @@
+using System;
+
+namespace CALC_COMPLEX
+{
+	public class Complex 
+	{
+		public enum Mode
+		{
+			CARTESIAN = 0,
+			POLAR_DEG = 1,
+			POLAR_RAD = 2
+		}
+		public double real = 0.0;
+		public double imaginary = 0.0;
+		private bool _config = false;
+		private CALC_COMPLEX.Complex.Mode _mode = CALC_COMPLEX.Complex.Mode.CARTESIAN;
+		public Complex () 
+        {
+		}
+
+        public Complex(double real, double imaginary)
+        {
+            this.SetCartesianValue(real, imaginary);
+        }
+		/// <summary>
+		/// A mode outside the enum is treated as cartesian. The _mode field is not set from
+		/// ModeComplexe, so it stays CARTESIAN.
+		/// </summary>
+		public Complex(double a, double b, CALC_COMPLEX.Complex.Mode ModeComplexe) 
+		{
+            switch (ModeComplexe)
+            {
+                case CALC_COMPLEX.Complex.Mode.CARTESIAN:
+                    this.SetCartesianValue(a, b);
+                    break;
+                case CALC_COMPLEX.Complex.Mode.POLAR_DEG:
+                    this.SetPolarDegValue(a, b);
+                    break;
+                case CALC_COMPLEX.Complex.Mode.POLAR_RAD:
+                    this.SetPolarRadValue(a, b);
+                    break;
+                default:
+                    this.SetCartesianValue(a, b );
+                    break;
+            }
+        }
+		public CALC_COMPLEX.Complex.Mode mode
+		{
+			get { return this._mode; }
+			set { this._mode = value; }
+		}
+		public double reel
+		{
+			get { return this.real; }
+			set { this.real = value; }
+		}
+		public double img
+		{
+			get { return this.imaginary; }
+			set { this.imaginary = value; }
+		}
+		public bool config
+		{
+			get { return this._config; }
+			set { this._config = value; }
+		}
+		
+		public void SetCartesianValue(double real, double imaginary)
+		{
+			this.real = real;
+			this.imaginary = imaginary;			
+		}
+		public void SetPolarDegValue(double module, double argDeg)
+		{
+			// Conversion to cartesian goes through cos and sin, so a polar value read back may
+			// differ slightly, e.g. modulus 1 at 90 degrees leaves a real part near 6e-17 instead
+			// of 0.
+			this.real = module * Math.Cos(this.DegToRad(argDeg));
+			this.imaginary = module * Math.Sin(this.DegToRad(argDeg));
+		}
+		public double DegToRad(double argDeg)
+		{
+			return argDeg * Math.PI / 180.0;
+		}
+		public double RadToDeg(double argRad)
+		{
+			return argRad * 180.0 / Math.PI;
+		}
+		public void SetPolarRadValue(double module, double argRad)
+		{
+			this.real = module * Math.Cos(argRad);
+			this.imaginary = module * Math.Sin(argRad);
+		}
+		public void GetCartesianValue(out double real, out double imaginary)
+		{
+			real = this.real;
+			imaginary = this.imaginary;
+		}
+		public void GetPolarDegValue(out double module, out double argDeg)
+		{
+			module = Math.Sqrt(this.real * this.real + this.imaginary * this.imaginary);
+			// Atan2 gives an angle in (-180, 180] degrees, and 0 for the value zero.
+			argDeg = this.RadToDeg(Math.Atan2(this.imaginary, this.real));
+		}
+		public void GetPolarRadValue(out double module, out double argRad)
+		{
+			module = Math.Sqrt(this.real * this.real + this.imaginary * this.imaginary);
+			argRad = Math.Atan2(this.imaginary, this.real);
+		}
+		public static CALC_COMPLEX.Complex operator +(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		{
+			return new CALC_COMPLEX.Complex(c1.real + c2.real, c1.imaginary + c2.imaginary, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+		}
+		public static CALC_COMPLEX.Complex operator -(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		{
+			return new CALC_COMPLEX.Complex(c1.real - c2.real, c1.imaginary - c2.imaginary, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+		}
+		public static CALC_COMPLEX.Complex operator *(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		{
+            return new CALC_COMPLEX.Complex((c1.real * c2.real - c1.imaginary * c2.imaginary), (c1.real * c2.imaginary + c2.real * c1.imaginary), CALC_COMPLEX.Complex.Mode.CARTESIAN);
+		}
+		public static CALC_COMPLEX.Complex operator /(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		{
+            // This is the squared modulus of the divisor. Multiplying by its conjugate over this
+            // value avoids complex division, e.g. (1+2i)/(3+4i) = (11+2i)/25. A zero divisor gives
+            // NaN or infinity, never an exception.
+            double num= c2.real * c2.real + c2.imaginary * c2.imaginary;
+			return new CALC_COMPLEX.Complex((c1.real * c2.real + c1.imaginary * c2.imaginary) / num, (c2.real * c1.imaginary - c1.real * c2.imaginary) / num, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+		}
+		public CALC_COMPLEX.Complex CExp(int d)
+		{
+			CALC_COMPLEX.Complex result = new CALC_COMPLEX.Complex(this.real, this.imaginary);
+			int count;
+			// Any value to the power 0 gives 1 + 0i, including zero itself.
+			if (d == 0)
+			{
+				result.SetCartesianValue(1.0, 0.0);
+			}
+			else
+            {
+                CALC_COMPLEX.Complex local;
+                if (d > 1)
+                {
+                    local = result;
+                    // The loop runs d-1 times, multiplying by the original value each time, so d =
+                    // 3 gives z*z*z. A d of 1 skips every branch and returns a copy of this value.
+                    for (count = 0; count < checked(d - 1); count = checked(count + 1))
+                    {
+                        result = local * result;
+                    }
+                }
+                else
+				if (d < 0)
+				{
+					// checked makes int.MinValue throw OverflowException here instead of wrapping
+					// to a negative count.
+					d = checked(0 - d);
+					local = result;
+					for (count = 0; count < checked(d - 1); count = checked(count + 1))
+					{
+                        result = local * result;
+				    }
+					// A negative power is the reciprocal of the positive one, e.g. d = -2 gives
+					// 1/(z*z). A zero base divides by zero and yields NaN or infinite parts
+					// instead of throwing.
+					result = (new CALC_COMPLEX.Complex(1.0, 0.0)) / result;
+				}
+			}
+			return result;
+		}
+		public static bool operator ==(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		{
+			// Exact double comparison, so values that differ only by rounding, such as results of
+			// polar conversion, are unequal. Null operands throw NullReferenceException.
+			return c1.real == c2.real && c1.imaginary == c2.imaginary;
+		}
+		public static bool operator !=(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		{
+			return !(c1 == c2);
+		}
+		/// <summary>
+		/// Operator ! is used for the complex conjugate, not a logical negation.
+		/// </summary>
+		public static CALC_COMPLEX.Complex operator !(CALC_COMPLEX.Complex c)
+		{
+			return new CALC_COMPLEX.Complex(c.real, -c.imaginary, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+		}
+		public override bool Equals(object obj)
+		{
+			return obj is CALC_COMPLEX.Complex && this == (CALC_COMPLEX.Complex)obj;
+		}
+		public override int GetHashCode()
+		{
+			// XOR of the part hashes makes a+bi and b+ai hash alike. This stays consistent with
+			// ==, since equal values have equal parts.
+			return this.real.GetHashCode() ^ this.imaginary.GetHashCode();
+		}
+		public override string ToString()
+		{
+			return this._FormatComplex(CALC_COMPLEX.Complex.Mode.CARTESIAN, 3);
+		}
+		public string ToString(int dec)
+		{
+			return this._FormatComplex(CALC_COMPLEX.Complex.Mode.CARTESIAN, dec);
+		}
+		public string ToString(CALC_COMPLEX.Complex.Mode DrawStyle)
+		{
+			// Precision -1 selects the general numeric format with no rounding.
+			return this._FormatComplex(DrawStyle, -1);
+		}
+		public string ToString(CALC_COMPLEX.Complex.Mode DrawStyle, int Precision)
+		{
+			return this._FormatComplex(DrawStyle, Precision);
+		}
+		private string _FormatComplex(CALC_COMPLEX.Complex.Mode DrawStyle, int Precision)
+		{
+			string text = "";
+			switch (DrawStyle)
+			{
+                case CALC_COMPLEX.Complex.Mode.CARTESIAN:
+                    {
+                        double double1;
+                        double double2;
+                        GetCartesianValue(out double1, out double2);
+                        string text2 = this._DoubleToString(double1, Precision);
+                        text += text2;
+                        // Only the sign goes in the separator, and the magnitude follows, so 1-2i
+                        // prints "1 - 2i" instead of "1 + -2i".
+                        if (double2 < 0.0)
+                        {
+                            double2 = -double2;
+                            text += " - ";
+                        }
+                        else
+                        {
+                            text += " + ";
+                        }
+                        string text3 = this._DoubleToString(double2, Precision);
+                        text = text + text3 + "i";
+                        break;
+                    }
+                case CALC_COMPLEX.Complex.Mode.POLAR_DEG:
+                    {
+                        double x;
+						double y;
+						this.GetPolarDegValue(out x, out y);
+						string text2 = this._DoubleToString(x, Precision);
+						string text3 = this._DoubleToString(y, Precision);
+						text = string.Concat(new string[]
+						{
+							"[",
+							text2,
+							" ; ",
+							text3,
+							"°]"
+						});
+						break;
+					}
+                case CALC_COMPLEX.Complex.Mode.POLAR_RAD:
+                    {
+                        double x;
+                        double y;
+                        this.GetPolarRadValue(out x, out y);
+                        string text2 = this._DoubleToString(x, Precision);
+                        string text3 = this._DoubleToString(y, Precision);
+                        text = string.Concat(new string[]
+                        {
+                            "[",
+                            text2,
+                            " ; ",
+                            text3,
+                            "]"
+                        });
+                        break;
+                    }
+                default:
+                    {
+                        double double1;
+                        double double2;
+                        GetCartesianValue(out double1, out double2);
+                        string text2 = this._DoubleToString(double1, Precision);
+                        text += text2;
+                        if (double2 < 0.0)
+                        {
+                            double2 = -double2;
+                            text += " - ";
+                        }
+                        else
+                        {
+                            text += " + ";
+                        }
+                        string text3 = this._DoubleToString(double2, Precision);
+                        text = text + text3 + "i";
+                        break;
+                    }
+            }
+			return text;
+		}
+		private string _DoubleToString(double n, int Precision)
+		{
+			string text = null;
+            int count;
+            if (Precision > 0)
+			{
+				text = "#.";
+				// Longer patterns are capped at 14 fractional digits.
+				if (Precision > 14)
+				{
+					Precision = 14;
+				}
+				for (count = 0; count < Precision; count = checked(count + 1))
+				{
+                    text += "#";
+				}
+			}
+			else
+				if (Precision == 0)
+				{
+					text = "#";
+				}
+			// A null format (negative Precision) gives the general format. A custom "#" pattern
+			// can give an empty string for a value that rounds to zero, e.g. 0.0004 with "#.##"
+			// gives "", so the fallback below prints the full general form instead.
+			string text2 = n.ToString(text);
+			if (text2.Length == 0)
+			{
+				text2 = n.ToString();
+			}
+			if (text2.Length > 0)
+			{
+				if (n == 0.0)
+				{
+					text2 = "0";
+				}
+				// Custom "#" patterns drop the leading zero, so 0.5 with "#.##" gives ".5"; this
+				// puts it back as "0.5".
+				if (n > 0.0 && n < 1.0 && !char.IsDigit(text2[0]))
+				{
+					text2 = "0" + text2;
+				}
+				// The same for negatives: -0.5 gives "-.5" and becomes "-0.5". A value such as
+				// -0.0004 can come out as "-0" from "#", which already has a digit second and is
+				// left unchanged.
+				if (n > -1.0 && n < 0.0 && !(text2.Length > 1 && char.IsDigit(text2[1])))
+				{
+					text2 = "-0" + text2.Substring(1);
+				}
+			}
+			return text2;
+		}
+	}
+}
