@@ -5,7 +5,7 @@ namespace CALC_COMPLEX.Tests
 {
 	public class ComplexTests
 	{
-		// J1 cartesian value
+		// cartesian value
 		[Fact]
 		public void HoldsCartesianValue()
 		{
@@ -20,7 +20,7 @@ namespace CALC_COMPLEX.Tests
 			Assert.Equal(6.0, z.img);
 		}
 
-		// J2 polar input
+		// polar input
 		[Fact]
 		public void TakesPolarValueInDegrees()
 		{
@@ -42,7 +42,7 @@ namespace CALC_COMPLEX.Tests
 			Assert.Equal(Complex.Mode.CARTESIAN, other.mode);
 		}
 
-		// J3 polar read-back
+		// polar read-back
 		[Fact]
 		public void GivesPolarValueInDegrees()
 		{
@@ -68,7 +68,7 @@ namespace CALC_COMPLEX.Tests
 			Assert.Equal(180.0, argDeg, 12);
 		}
 
-		// J4 arithmetic
+		// arithmetic
 		[Fact]
 		public void DoesTheFourOperations()
 		{
@@ -90,7 +90,7 @@ namespace CALC_COMPLEX.Tests
 			Assert.True(double.IsNaN(q.imaginary));
 		}
 
-		// J5 integer power
+		// integer power
 		[Fact]
 		public void RaisesToIntegerPower()
 		{
@@ -115,7 +115,7 @@ namespace CALC_COMPLEX.Tests
 			Assert.Throws<OverflowException>(() => z.CExp(int.MinValue));
 		}
 
-		// J6 compare and conjugate
+		// compare and conjugate
 		[Fact]
 		public void ComparesAndConjugates()
 		{
@@ -135,7 +135,7 @@ namespace CALC_COMPLEX.Tests
 			Assert.Equal(new Complex(0.3, 0.3).GetHashCode(), z.GetHashCode());
 		}
 
-		// J7 text
+		// text
 		[Fact]
 		public void PrintsCartesianText()
 		{
