@@ -13,7 +13,7 @@ namespace CALC_COMPLEX
 		public double real = 0.0;
 		public double imaginary = 0.0;
 		private bool _config = false;
-		private CALC_COMPLEX.Complex.Mode _mode = CALC_COMPLEX.Complex.Mode.CARTESIAN;
+		private Mode _mode = Mode.CARTESIAN;
 		public Complex () 
         {
 		}
@@ -26,17 +26,17 @@ namespace CALC_COMPLEX
 		/// A mode outside the enum is treated as cartesian. The _mode field is not set from
 		/// ModeComplexe, so it stays CARTESIAN.
 		/// </summary>
-		public Complex(double a, double b, CALC_COMPLEX.Complex.Mode ModeComplexe) 
+		public Complex(double a, double b, Mode ModeComplexe) 
 		{
             switch (ModeComplexe)
             {
-                case CALC_COMPLEX.Complex.Mode.CARTESIAN:
+                case Mode.CARTESIAN:
                     this.SetCartesianValue(a, b);
                     break;
-                case CALC_COMPLEX.Complex.Mode.POLAR_DEG:
+                case Mode.POLAR_DEG:
                     this.SetPolarDegValue(a, b);
                     break;
-                case CALC_COMPLEX.Complex.Mode.POLAR_RAD:
+                case Mode.POLAR_RAD:
                     this.SetPolarRadValue(a, b);
                     break;
                 default:
@@ -44,7 +44,7 @@ namespace CALC_COMPLEX
                     break;
             }
         }
-		public CALC_COMPLEX.Complex.Mode mode
+		public Mode mode
 		{
 			get { return this._mode; }
 			set { this._mode = value; }
@@ -107,29 +107,29 @@ namespace CALC_COMPLEX
 			module = Math.Sqrt(this.real * this.real + this.imaginary * this.imaginary);
 			argRad = Math.Atan2(this.imaginary, this.real);
 		}
-		public static CALC_COMPLEX.Complex operator +(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		public static Complex operator +(Complex c1, Complex c2)
 		{
-			return new CALC_COMPLEX.Complex(c1.real + c2.real, c1.imaginary + c2.imaginary, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+			return new Complex(c1.real + c2.real, c1.imaginary + c2.imaginary, Mode.CARTESIAN);
 		}
-		public static CALC_COMPLEX.Complex operator -(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		public static Complex operator -(Complex c1, Complex c2)
 		{
-			return new CALC_COMPLEX.Complex(c1.real - c2.real, c1.imaginary - c2.imaginary, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+			return new Complex(c1.real - c2.real, c1.imaginary - c2.imaginary, Mode.CARTESIAN);
 		}
-		public static CALC_COMPLEX.Complex operator *(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		public static Complex operator *(Complex c1, Complex c2)
 		{
-            return new CALC_COMPLEX.Complex((c1.real * c2.real - c1.imaginary * c2.imaginary), (c1.real * c2.imaginary + c2.real * c1.imaginary), CALC_COMPLEX.Complex.Mode.CARTESIAN);
+            return new Complex((c1.real * c2.real - c1.imaginary * c2.imaginary), (c1.real * c2.imaginary + c2.real * c1.imaginary), Mode.CARTESIAN);
 		}
-		public static CALC_COMPLEX.Complex operator /(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		public static Complex operator /(Complex c1, Complex c2)
 		{
             // This is the squared modulus of the divisor. Multiplying by its conjugate over this
             // value avoids complex division, e.g. (1+2i)/(3+4i) = (11+2i)/25. A zero divisor gives
             // NaN or infinity, never an exception.
             double num= c2.real * c2.real + c2.imaginary * c2.imaginary;
-			return new CALC_COMPLEX.Complex((c1.real * c2.real + c1.imaginary * c2.imaginary) / num, (c2.real * c1.imaginary - c1.real * c2.imaginary) / num, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+			return new Complex((c1.real * c2.real + c1.imaginary * c2.imaginary) / num, (c2.real * c1.imaginary - c1.real * c2.imaginary) / num, Mode.CARTESIAN);
 		}
-		public CALC_COMPLEX.Complex CExp(int d)
+		public Complex CExp(int d)
 		{
-			CALC_COMPLEX.Complex result = new CALC_COMPLEX.Complex(this.real, this.imaginary);
+			Complex result = new Complex(this.real, this.imaginary);
 			int count;
 			// Any value to the power 0 gives 1 + 0i, including zero itself.
 			if (d == 0)
@@ -138,7 +138,7 @@ namespace CALC_COMPLEX
 			}
 			else
             {
-                CALC_COMPLEX.Complex local;
+                Complex local;
                 if (d > 1)
                 {
                     local = result;
@@ -163,31 +163,31 @@ namespace CALC_COMPLEX
 					// A negative power is the reciprocal of the positive one, e.g. d = -2 gives
 					// 1/(z*z). A zero base divides by zero and yields NaN or infinite parts
 					// instead of throwing.
-					result = (new CALC_COMPLEX.Complex(1.0, 0.0)) / result;
+					result = (new Complex(1.0, 0.0)) / result;
 				}
 			}
 			return result;
 		}
-		public static bool operator ==(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		public static bool operator ==(Complex c1, Complex c2)
 		{
 			// Exact double comparison, so values that differ only by rounding, such as results of
 			// polar conversion, are unequal. Null operands throw NullReferenceException.
 			return c1.real == c2.real && c1.imaginary == c2.imaginary;
 		}
-		public static bool operator !=(CALC_COMPLEX.Complex c1, CALC_COMPLEX.Complex c2)
+		public static bool operator !=(Complex c1, Complex c2)
 		{
 			return !(c1 == c2);
 		}
 		/// <summary>
 		/// Operator ! is used for the complex conjugate, not a logical negation.
 		/// </summary>
-		public static CALC_COMPLEX.Complex operator !(CALC_COMPLEX.Complex c)
+		public static Complex operator !(Complex c)
 		{
-			return new CALC_COMPLEX.Complex(c.real, -c.imaginary, CALC_COMPLEX.Complex.Mode.CARTESIAN);
+			return new Complex(c.real, -c.imaginary, Mode.CARTESIAN);
 		}
 		public override bool Equals(object obj)
 		{
-			return obj is CALC_COMPLEX.Complex && this == (CALC_COMPLEX.Complex)obj;
+			return obj is Complex && this == (Complex)obj;
 		}
 		public override int GetHashCode()
 		{
@@ -197,27 +197,27 @@ namespace CALC_COMPLEX
 		}
 		public override string ToString()
 		{
-			return this._FormatComplex(CALC_COMPLEX.Complex.Mode.CARTESIAN, 3);
+			return this._FormatComplex(Mode.CARTESIAN, 3);
 		}
 		public string ToString(int dec)
 		{
-			return this._FormatComplex(CALC_COMPLEX.Complex.Mode.CARTESIAN, dec);
+			return this._FormatComplex(Mode.CARTESIAN, dec);
 		}
-		public string ToString(CALC_COMPLEX.Complex.Mode DrawStyle)
+		public string ToString(Mode DrawStyle)
 		{
 			// Precision -1 selects the general numeric format with no rounding.
 			return this._FormatComplex(DrawStyle, -1);
 		}
-		public string ToString(CALC_COMPLEX.Complex.Mode DrawStyle, int Precision)
+		public string ToString(Mode DrawStyle, int Precision)
 		{
 			return this._FormatComplex(DrawStyle, Precision);
 		}
-		private string _FormatComplex(CALC_COMPLEX.Complex.Mode DrawStyle, int Precision)
+		private string _FormatComplex(Mode DrawStyle, int Precision)
 		{
 			string text = "";
 			switch (DrawStyle)
 			{
-                case CALC_COMPLEX.Complex.Mode.CARTESIAN:
+                case Mode.CARTESIAN:
                     {
                         double double1;
                         double double2;
@@ -239,7 +239,7 @@ namespace CALC_COMPLEX
                         text = text + text3 + "i";
                         break;
                     }
-                case CALC_COMPLEX.Complex.Mode.POLAR_DEG:
+                case Mode.POLAR_DEG:
                     {
                         double x;
 						double y;
@@ -256,7 +256,7 @@ namespace CALC_COMPLEX
 						});
 						break;
 					}
-                case CALC_COMPLEX.Complex.Mode.POLAR_RAD:
+                case Mode.POLAR_RAD:
                     {
                         double x;
                         double y;
