@@ -124,8 +124,8 @@ namespace CALC_COMPLEX
             // This is the squared modulus of the divisor. Multiplying by its conjugate over this
             // value avoids complex division, e.g. (1+2i)/(3+4i) = (11+2i)/25. A zero divisor gives
             // NaN or infinity, never an exception.
-            double num= c2.real * c2.real + c2.imaginary * c2.imaginary;
-			return new Complex((c1.real * c2.real + c1.imaginary * c2.imaginary) / num, (c2.real * c1.imaginary - c1.real * c2.imaginary) / num, Mode.CARTESIAN);
+            double denominator = c2.real * c2.real + c2.imaginary * c2.imaginary;
+			return new Complex((c1.real * c2.real + c1.imaginary * c2.imaginary) / denominator, (c2.real * c1.imaginary - c1.real * c2.imaginary) / denominator, Mode.CARTESIAN);
 		}
 		public Complex CExp(int d)
 		{
@@ -138,15 +138,15 @@ namespace CALC_COMPLEX
 			}
 			else
             {
-                Complex local;
+                Complex original;
                 if (d > 1)
                 {
-                    local = result;
+                    original = result;
                     // The loop runs d-1 times, multiplying by the original value each time, so d =
                     // 3 gives z*z*z. A d of 1 skips every branch and returns a copy of this value.
                     for (count = 0; count < checked(d - 1); count = checked(count + 1))
                     {
-                        result = local * result;
+                        result = original * result;
                     }
                 }
                 else
@@ -155,10 +155,10 @@ namespace CALC_COMPLEX
 					// checked makes int.MinValue throw OverflowException here instead of wrapping
 					// to a negative count.
 					d = checked(0 - d);
-					local = result;
+					original = result;
 					for (count = 0; count < checked(d - 1); count = checked(count + 1))
 					{
-                        result = local * result;
+                        result = original * result;
 				    }
 					// A negative power is the reciprocal of the positive one, e.g. d = -2 gives
 					// 1/(z*z). A zero base divides by zero and yields NaN or infinite parts
@@ -219,78 +219,78 @@ namespace CALC_COMPLEX
 			{
                 case Mode.CARTESIAN:
                     {
-                        double double1;
-                        double double2;
-                        GetCartesianValue(out double1, out double2);
-                        string text2 = this._DoubleToString(double1, Precision);
-                        text += text2;
+                        double realPart;
+                        double imaginaryPart;
+                        GetCartesianValue(out realPart, out imaginaryPart);
+                        string realText = this._DoubleToString(realPart, Precision);
+                        text += realText;
                         // Only the sign goes in the separator, and the magnitude follows, so 1-2i
                         // prints "1 - 2i" instead of "1 + -2i".
-                        if (double2 < 0.0)
+                        if (imaginaryPart < 0.0)
                         {
-                            double2 = -double2;
+                            imaginaryPart = -imaginaryPart;
                             text += " - ";
                         }
                         else
                         {
                             text += " + ";
                         }
-                        string text3 = this._DoubleToString(double2, Precision);
-                        text = text + text3 + "i";
+                        string imaginaryText = this._DoubleToString(imaginaryPart, Precision);
+                        text = text + imaginaryText + "i";
                         break;
                     }
                 case Mode.POLAR_DEG:
                     {
-                        double x;
-						double y;
-						this.GetPolarDegValue(out x, out y);
-						string text2 = this._DoubleToString(x, Precision);
-						string text3 = this._DoubleToString(y, Precision);
+                        double module;
+						double argDeg;
+						this.GetPolarDegValue(out module, out argDeg);
+						string moduleText = this._DoubleToString(module, Precision);
+						string argText = this._DoubleToString(argDeg, Precision);
 						text = string.Concat(new string[]
 						{
 							"[",
-							text2,
+							moduleText,
 							" ; ",
-							text3,
+							argText,
 							"°]"
 						});
 						break;
 					}
                 case Mode.POLAR_RAD:
                     {
-                        double x;
-                        double y;
-                        this.GetPolarRadValue(out x, out y);
-                        string text2 = this._DoubleToString(x, Precision);
-                        string text3 = this._DoubleToString(y, Precision);
+                        double module;
+                        double argRad;
+                        this.GetPolarRadValue(out module, out argRad);
+                        string moduleText = this._DoubleToString(module, Precision);
+                        string argText = this._DoubleToString(argRad, Precision);
                         text = string.Concat(new string[]
                         {
                             "[",
-                            text2,
+                            moduleText,
                             " ; ",
-                            text3,
+                            argText,
                             "]"
                         });
                         break;
                     }
                 default:
                     {
-                        double double1;
-                        double double2;
-                        GetCartesianValue(out double1, out double2);
-                        string text2 = this._DoubleToString(double1, Precision);
-                        text += text2;
-                        if (double2 < 0.0)
+                        double realPart;
+                        double imaginaryPart;
+                        GetCartesianValue(out realPart, out imaginaryPart);
+                        string realText = this._DoubleToString(realPart, Precision);
+                        text += realText;
+                        if (imaginaryPart < 0.0)
                         {
-                            double2 = -double2;
+                            imaginaryPart = -imaginaryPart;
                             text += " - ";
                         }
                         else
                         {
                             text += " + ";
                         }
-                        string text3 = this._DoubleToString(double2, Precision);
-                        text = text + text3 + "i";
+                        string imaginaryText = this._DoubleToString(imaginaryPart, Precision);
+                        text = text + imaginaryText + "i";
                         break;
                     }
             }
@@ -298,11 +298,11 @@ namespace CALC_COMPLEX
 		}
 		private string _DoubleToString(double n, int Precision)
 		{
-			string text = null;
+			string format = null;
             int count;
             if (Precision > 0)
 			{
-				text = "#.";
+				format = "#.";
 				// Longer patterns are capped at 14 fractional digits.
 				if (Precision > 14)
 				{
@@ -310,43 +310,43 @@ namespace CALC_COMPLEX
 				}
 				for (count = 0; count < Precision; count = checked(count + 1))
 				{
-                    text += "#";
+                    format += "#";
 				}
 			}
 			else
 				if (Precision == 0)
 				{
-					text = "#";
+					format = "#";
 				}
 			// A null format (negative Precision) gives the general format. A custom "#" pattern
 			// can give an empty string for a value that rounds to zero, e.g. 0.0004 with "#.##"
 			// gives "", so the fallback below prints the full general form instead.
-			string text2 = n.ToString(text);
-			if (text2.Length == 0)
+			string text = n.ToString(format);
+			if (text.Length == 0)
 			{
-				text2 = n.ToString();
+				text = n.ToString();
 			}
-			if (text2.Length > 0)
+			if (text.Length > 0)
 			{
 				if (n == 0.0)
 				{
-					text2 = "0";
+					text = "0";
 				}
 				// Custom "#" patterns drop the leading zero, so 0.5 with "#.##" gives ".5"; this
 				// puts it back as "0.5".
-				if (n > 0.0 && n < 1.0 && !char.IsDigit(text2[0]))
+				if (n > 0.0 && n < 1.0 && !char.IsDigit(text[0]))
 				{
-					text2 = "0" + text2;
+					text = "0" + text;
 				}
 				// The same for negatives: -0.5 gives "-.5" and becomes "-0.5". A value such as
 				// -0.0004 can come out as "-0" from "#", which already has a digit second and is
 				// left unchanged.
-				if (n > -1.0 && n < 0.0 && !(text2.Length > 1 && char.IsDigit(text2[1])))
+				if (n > -1.0 && n < 0.0 && !(text.Length > 1 && char.IsDigit(text[1])))
 				{
-					text2 = "-0" + text2.Substring(1);
+					text = "-0" + text.Substring(1);
 				}
 			}
-			return text2;
+			return text;
 		}
 	}
 }
