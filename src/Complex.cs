@@ -130,7 +130,6 @@ namespace CALC_COMPLEX
 		public Complex CExp(int d)
 		{
 			Complex result = new Complex(this.real, this.imaginary);
-			int count;
 			// Any value to the power 0 gives 1 + 0i, including zero itself.
 			if (d == 0)
 			{
@@ -144,7 +143,7 @@ namespace CALC_COMPLEX
                     original = result;
                     // The loop runs d-1 times, multiplying by the original value each time, so d =
                     // 3 gives z*z*z. A d of 1 skips every branch and returns a copy of this value.
-                    for (count = 0; count < checked(d - 1); count = checked(count + 1))
+                    for (int count = 0; count < d - 1; count++)
                     {
                         result = original * result;
                     }
@@ -156,14 +155,14 @@ namespace CALC_COMPLEX
 					// to a negative count.
 					d = checked(0 - d);
 					original = result;
-					for (count = 0; count < checked(d - 1); count = checked(count + 1))
+					for (int count = 0; count < d - 1; count++)
 					{
                         result = original * result;
 				    }
 					// A negative power is the reciprocal of the positive one, e.g. d = -2 gives
 					// 1/(z*z). A zero base divides by zero and yields NaN or infinite parts
 					// instead of throwing.
-					result = (new Complex(1.0, 0.0)) / result;
+					result = new Complex(1.0, 0.0) / result;
 				}
 			}
 			return result;
@@ -187,7 +186,7 @@ namespace CALC_COMPLEX
 		}
 		public override bool Equals(object obj)
 		{
-			return obj is Complex && this == (Complex)obj;
+			return obj is Complex other && this == other;
 		}
 		public override int GetHashCode()
 		{
@@ -246,14 +245,7 @@ namespace CALC_COMPLEX
 						this.GetPolarDegValue(out module, out argDeg);
 						string moduleText = this._DoubleToString(module, Precision);
 						string argText = this._DoubleToString(argDeg, Precision);
-						text = string.Concat(new string[]
-						{
-							"[",
-							moduleText,
-							" ; ",
-							argText,
-							"°]"
-						});
+						text = "[" + moduleText + " ; " + argText + "°]";
 						break;
 					}
                 case Mode.POLAR_RAD:
@@ -263,14 +255,7 @@ namespace CALC_COMPLEX
                         this.GetPolarRadValue(out module, out argRad);
                         string moduleText = this._DoubleToString(module, Precision);
                         string argText = this._DoubleToString(argRad, Precision);
-                        text = string.Concat(new string[]
-                        {
-                            "[",
-                            moduleText,
-                            " ; ",
-                            argText,
-                            "]"
-                        });
+                        text = "[" + moduleText + " ; " + argText + "]";
                         break;
                     }
                 default:
@@ -299,7 +284,6 @@ namespace CALC_COMPLEX
 		private string _DoubleToString(double n, int Precision)
 		{
 			string format = null;
-            int count;
             if (Precision > 0)
 			{
 				format = "#.";
@@ -308,7 +292,7 @@ namespace CALC_COMPLEX
 				{
 					Precision = 14;
 				}
-				for (count = 0; count < Precision; count = checked(count + 1))
+				for (int count = 0; count < Precision; count++)
 				{
                     format += "#";
 				}
