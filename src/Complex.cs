@@ -323,8 +323,7 @@ namespace CALC_COMPLEX
 					text = "0" + text;
 				}
 				// The same for negatives: -0.5 gives "-.5" and becomes "-0.5". A value such as
-				// -0.0004 can come out as "-0" from "#", which already has a digit second and is
-				// left unchanged.
+				// -0.6 gives "-1" from "#", which already has a digit second and is left unchanged.
 				if (n > -1.0 && n < 0.0 && !(text.Length > 1 && char.IsDigit(text[1])))
 				{
 					text = "-0" + text.Substring(1);
